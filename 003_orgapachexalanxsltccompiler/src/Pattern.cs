@@ -113,7 +113,7 @@ namespace org.apache.xalan.xsltc.compiler
 		{
 			// A non-null argument that is not a SymbolTable throws InvalidCastException here. A
 			// null argument passes the cast as null and reaches the abstract typeCheck unchanged.
-			return typeCheck((SymbolTable)symbolTable);
+			return ((Expression)this).typeCheck((SymbolTable)symbolTable);
 		}
 
 		[LineNumberTable(335)]

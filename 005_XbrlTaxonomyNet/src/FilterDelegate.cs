@@ -1,0 +1,7 @@
+namespace XbrlTaxonomyNet
+{
+    /// <summary>
+    /// Фильтр загрузки: false пропускает значение.
+    /// </summary>
+    public delegate bool FilterDelegate(string value);
+}

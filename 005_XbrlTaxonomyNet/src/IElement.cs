@@ -1,0 +1,9 @@
+namespace XbrlTaxonomyNet
+{
+    /// <summary>
+    /// Элемент обертки таксономии.
+    /// </summary>
+    public interface IElement : IParentChild
+    {
+    }
+}

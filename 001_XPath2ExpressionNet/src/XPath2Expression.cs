@@ -263,7 +263,7 @@ namespace XPath2ExpressionNet
                             // item is set.
                             var selector2 = compiler.Compile($"xs:date(\"{parts[0]}-{parts[1].PadLeft(2, '0')}-{parts[2].PadLeft(2, '0')}\")").Load();
                             XdmValue value2 = null;
-                            foreach (var expressionVariable in expressionVariables)
+                            foreach (var expressionVariable in expressionVariables ?? new List<IExpressionVariable>())
                             {
                                 if (variableNames.Contains(expressionVariable.Name))
                                 {

@@ -141,7 +141,7 @@ namespace XbrlTaxonomyNet
                 XmlElement an = d.CreateElement( qmes.Name, qmes.Namespace);
                 an.AppendChild(d.CreateTextNode("test"));
 
-                domainResult.Add(new TupleOpenAspectNode(new AspectTypedDimension(this, dimQname, false, an ), Guid.NewGuid().ToString()));
+                domainResult.Add(new TupleOpenAspectNode(new AspectTypedDimension(this, dimQname, false, an, null, parentNode), Guid.NewGuid().ToString()));
                 return domainResult;
             }
 

@@ -17,7 +17,7 @@ namespace XbrlTaxonomyNet
         /// <param name="plink"></param>
         public Link(TaxonomyXBRL taxonomy, extendedType plink) : base(taxonomy, plink)
         {
-            this.Items = Items;
+            this.Items = plink.Items;
             this.type = plink.type;
             this.Role = plink.role;
             this.title = plink.title;

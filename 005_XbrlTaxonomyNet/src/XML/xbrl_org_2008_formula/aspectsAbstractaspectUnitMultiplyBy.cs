@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace XbrlTaxonomyNet.XML.xbrl_org_2008_formula
+{
+    /// <summary>
+    /// formula:multiplyBy, measure - выражение меры.
+    /// </summary>
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace = "http://xbrl.org/2008/formula")]
+    public partial class aspectsAbstractaspectUnitMultiplyBy
+    {
+        [XmlAttribute]
+        public string measure { get; set; }
+    }
+}

@@ -42,12 +42,12 @@ namespace Tests
         [Fact]
         public void LoadEP_ReadsTheFilesReachedFromTheEntryPoint()
         {
-            Assert.Equal(9, Tax.Concepts.Count);
+            Assert.Equal(12, Tax.Concepts.Count);
             Assert.Equal("Таблица договоров", Tax.SchemaRoleTypes["http://example.com/role/tableB"].definition);
             Assert.Equal(new[] { "link:presentationLink", "link:definitionLink" }, Tax.SchemaRoleTypes[Report].usedOn);
             Assert.Equal(2, Tax.GetTaxonomyLinkByRole(Report).Count);
-            Assert.Equal(6, Tax.Links.Count);
-            Assert.Equal(new[] { "lab.xml", "pre.xml", "def.xml", "gen.xml" }.Select(p => Path.Combine(Dir, p)), Tax.LinkbaseRefs);
+            Assert.Equal(9, Tax.Links.Count);
+            Assert.Equal(new[] { "lab.xml", "pre.xml", "def.xml", "def2.xml", "gen.xml", "segment.xml" }.Select(p => Path.Combine(Dir, p)), Tax.LinkbaseRefs);
             Assert.Equal("http://example.com/dim", Tax.NamespaceManager.LookupNamespace("dim"));
             Assert.Equal("http://parameters", Tax.NamespaceManager.LookupNamespace("par"));
             Assert.Equal(Href("dim.xsd", "dim_ContractId"), Tax.GetConceptByQname(new XmlQualifiedName("ContractAxis", "http://example.com/dim")).TypedDomainRef);
@@ -57,14 +57,14 @@ namespace Tests
         public void LoadEP_FiltersLinkbasesFailsOutsideTheStoreAndUsesTheGivenProvider()
         {
             TaxonomyXBRL filtered = Load(href => href != "lab.xml");
-            Assert.Equal(3, filtered.LinkbaseRefs.Count);
+            Assert.Equal(5, filtered.LinkbaseRefs.Count);
             Assert.Empty(filtered.GetTaxonomyLinkByRole("http://www.xbrl.org/2003/role/link"));
 
             Assert.ThrowsAny<IOException>(() => new TaxonomyXBRL().LoadEP(Store, "http://example.com/tax/missing.xsd"));
 
             RecordingProvider provider = new RecordingProvider();
             new TaxonomyXBRL().LoadEP(Store, EntryPoint, provider);
-            Assert.Equal(new[] { "ep.xsd", "dim.xsd", "lab.xml", "pre.xml", "def.xml", "gen.xml" }.Select(p => Path.Combine(Dir, p)), provider.Opened);
+            Assert.Equal(new[] { "ep.xsd", "dim.xsd", "lab.xml", "pre.xml", "def.xml", "def2.xml", "gen.xml", "segment.xml" }.Select(p => Path.Combine(Dir, p)), provider.Opened);
         }
 
         [Fact]

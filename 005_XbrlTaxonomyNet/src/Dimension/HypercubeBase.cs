@@ -87,8 +87,7 @@ namespace XbrlTaxonomyNet.Dimension
         /// <summary>
         /// Куб all принимает сочетание, если у каждого его измерения указан допустимый член
         /// (у типизированного - любое значение) или член не указан, но есть член по умолчанию;
-        /// закрытый куб вдобавок не допускает членов других измерений. Куб notAll отвечает
-        /// наоборот.
+        /// закрытый куб вдобавок не допускает членов других измерений. Куб notAll отвечает наоборот.
         /// </summary>
         public bool CheckHC(IList<DimensionMember> members)
         {
@@ -98,6 +97,7 @@ namespace XbrlTaxonomyNet.Dimension
                 DimensionMember member = members.FirstOrDefault(p => p.Dimension == dimension.Key);
                 if (member == null)
                 {
+                    // Неуказанное измерение допустимо, если у него есть член по умолчанию.
                     res = _defaultMembers.ContainsKey(dimension.Key);
                 }
                 else if (dimension.Value != null)

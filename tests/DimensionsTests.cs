@@ -11,7 +11,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The dimensional model of the sample taxonomy: Revenue has the closed report cube (def.xml);
+    /// The dimensional model of the sample taxonomy: Revenue has the closed report cube (def.xml), whose
+    /// Volga member is unusable but Samara below it is usable;
     /// Profit has it open through targetRole plus a notAll cube excluding Kazan, and Cost sits under
     /// Profit (def2.xml).
     /// </summary>
@@ -68,6 +69,8 @@ namespace Tests
             PrimaryItem revenue = PI("report", Tax, "Revenue");
             Assert.True(revenue.CheckHC(Members("Moscow")));
             Assert.False(revenue.CheckHC(Members("Revenue")));
+            Assert.False(revenue.CheckHC(Members("Volga")));
+            Assert.True(revenue.CheckHC(Members("Samara")));
             Assert.True(revenue.CheckHC(Members(null)));
             Assert.False(revenue.CheckHC(Members("Moscow", contract: false)));
             Assert.False(revenue.CheckHC(Members("Moscow", other: true)));
@@ -82,6 +85,9 @@ namespace Tests
             Assert.False(notAll.CheckHC(Members("Kazan")));
             Assert.True(notAll.CheckHC(Members("Moscow")));
             Assert.False(profit.CheckHC(Members("Kazan")));
+            // The default RegionDomain stands for a left-out region; it is outside the notAll cube's domain.
+            Assert.True(notAll.CheckHC(Members(null)));
+            Assert.True(profit.CheckHC(Members(null)));
 
             PrimaryItem cost = PI("costs", Dim, "Cost");
             Assert.Same(profit, cost.Parent);

@@ -76,7 +76,7 @@ namespace Tests
             Assert.Equal(Dim, value.NamespaceURI);
             Assert.Equal(new[] { "ContractId:test" }, Values(typed));
 
-            Assert.Equal(new[] { Dim + ":Moscow", Dim + ":Kazan" },
+            Assert.Equal(new[] { Dim + ":Moscow", Dim + ":Kazan", Dim + ":Volga" },
                 Provider.GetOpenAspects(Dim + ":RegionAxis", null).Select(p => ((AspectExplicitDimension)p.Item1).QnameModel.Qname.ToString()));
             // The hypercube-dimension arc of SegmentAxis has a targetRole: its link gives Kazan, the arc's own link Moscow.
             AspectExplicitDimension segment = (AspectExplicitDimension)Assert.Single(Provider.GetOpenAspects("http://example.com/tax:SegmentAxis", null)).Item1;

@@ -42,7 +42,7 @@ namespace Tests
         [Fact]
         public void LoadEP_ReadsTheFilesReachedFromTheEntryPoint()
         {
-            Assert.Equal(12, Tax.Concepts.Count);
+            Assert.Equal(14, Tax.Concepts.Count);
             Assert.Equal("Таблица договоров", Tax.SchemaRoleTypes["http://example.com/role/tableB"].definition);
             Assert.Equal(new[] { "link:presentationLink", "link:definitionLink" }, Tax.SchemaRoleTypes[Report].usedOn);
             Assert.Equal(2, Tax.GetTaxonomyLinkByRole(Report).Count);
@@ -79,7 +79,7 @@ namespace Tests
             Assert.IsType<Locator>(Assert.Single(Tax.GetElementByLabelInsideLink(DefinitionLink, "Moscow")));
             Assert.Equal("Moscow", Assert.IsType<Concept>(Assert.Single(Tax.GetElementByLabel(DefinitionLink, "Moscow"))).Name);
             Assert.Equal("RegionAxis", Assert.Single(Tax.GetLocatorByHref(DefinitionLink, Href("dim.xsd", "dim_RegionAxis"))).label);
-            Assert.Equal(new[] { "Moscow", "Kazan" }, Tax.GetArcByStartLabel(DefinitionLink, "RegionDomain").Select(p => p.to));
+            Assert.Equal(new[] { "Moscow", "Kazan", "Volga" }, Tax.GetArcByStartLabel(DefinitionLink, "RegionDomain").Select(p => p.to));
             Assert.Equal(new[] { "http://xbrl.org/int/dim/arcrole/dimension-domain", "http://xbrl.org/int/dim/arcrole/dimension-default" },
                 Tax.GetArcByToLabel(DefinitionLink, "RegionDomain").Select(p => p.arcrole));
             Assert.Empty(Tax.GetTaxonomyLinkByRole("http://example.com/role/none"));

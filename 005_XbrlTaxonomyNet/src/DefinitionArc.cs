@@ -15,6 +15,7 @@ namespace XbrlTaxonomyNet
         {
             targetRole = arc.targetRole;
             closed = arc.closed;
+            usable = arc.usable;
         }
         /// <summary>
         /// Роль ссылки, в которой продолжается дуга (xbrldt:targetRole); null если не задана.
@@ -24,5 +25,9 @@ namespace XbrlTaxonomyNet
         /// Закрытый гиперкуб (xbrldt:closed).
         /// </summary>
         public bool closed { get; private set; }
+        /// <summary>
+        /// Член, в который ведет дуга, допустим (xbrldt:usable); true если не задано.
+        /// </summary>
+        public bool usable { get; private set; }
     }
 }

@@ -9,7 +9,8 @@ namespace XbrlTaxonomyNet.Dimension
     /// <summary>
     /// Допустимые члены измерений, по ключу (ссылка, измерение). Домен берется по дугам
     /// dimension-domain, его члены - по дугам domain-member на всю глубину; дуга с targetRole
-    /// продолжается в ссылках определений этой роли.
+    /// продолжается в ссылках определений этой роли. Член, который дуга помечает
+    /// xbrldt:usable="false", недопустим, но члены под ним читаются и допустимы.
     /// </summary>
     public class DimensionMembersCollection : Dictionary<Tuple<Link, XmlQualifiedName>, ISet<XmlQualifiedName>>
     {
@@ -23,13 +24,15 @@ namespace XbrlTaxonomyNet.Dimension
             if (!TryGetValue(key, out members))
             {
                 members = new HashSet<XmlQualifiedName>();
-                ReadMembers(taxonomy, link, dimension, "http://xbrl.org/int/dim/arcrole/dimension-domain", members, new HashSet<Tuple<Link, string>>());
+                ISet<XmlQualifiedName> unusable = new HashSet<XmlQualifiedName>();
+                ReadMembers(taxonomy, link, dimension, "http://xbrl.org/int/dim/arcrole/dimension-domain", members, unusable, new HashSet<Tuple<Link, string>>());
+                members.ExceptWith(unusable);
                 Add(key, members);
             }
             return members;
         }
 
-        private void ReadMembers(ITaxonomyXBRL taxonomy, Link link, IConcept concept, string arcrole, ISet<XmlQualifiedName> members, ISet<Tuple<Link, string>> visited)
+        private void ReadMembers(ITaxonomyXBRL taxonomy, Link link, IConcept concept, string arcrole, ISet<XmlQualifiedName> members, ISet<XmlQualifiedName> unusable, ISet<Tuple<Link, string>> visited)
         {
             // visited хранит пройденные (ссылка, концепт), поэтому цикл дуг не зацикливает чтение.
             if (!visited.Add(new Tuple<Link, string>(link, concept.href)))
@@ -55,9 +58,13 @@ namespace XbrlTaxonomyNet.Dimension
                         if (member != null)
                         {
                             members.Add(member.Qname);
+                            if (!((arc as DefinitionArc)?.usable ?? true))
+                            {
+                                unusable.Add(member.Qname);
+                            }
                             foreach (Link nextLink in nextLinks)
                             {
-                                ReadMembers(taxonomy, nextLink, member, "http://xbrl.org/int/dim/arcrole/domain-member", members, visited);
+                                ReadMembers(taxonomy, nextLink, member, "http://xbrl.org/int/dim/arcrole/domain-member", members, unusable, visited);
                             }
                         }
                     }

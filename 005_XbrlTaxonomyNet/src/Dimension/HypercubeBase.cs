@@ -86,8 +86,10 @@ namespace XbrlTaxonomyNet.Dimension
 
         /// <summary>
         /// Куб all принимает сочетание, если у каждого его измерения указан допустимый член
-        /// (у типизированного - любое значение) или член не указан, но есть член по умолчанию;
-        /// закрытый куб вдобавок не допускает членов других измерений. Куб notAll отвечает наоборот.
+        /// (у типизированного - любое значение); неуказанное измерение заменяется его членом по
+        /// умолчанию и проверяется так же (без члена по умолчанию сочетание не принимается).
+        /// Закрытый куб вдобавок не допускает членов других измерений. Куб notAll отвечает наоборот:
+        /// член по умолчанию попадает в исключение, только если он входит в домен этого куба.
         /// </summary>
         public bool CheckHC(IList<DimensionMember> members)
         {
@@ -95,10 +97,15 @@ namespace XbrlTaxonomyNet.Dimension
             foreach (KeyValuePair<XmlQualifiedName, ISet<XmlQualifiedName>> dimension in Dimensions)
             {
                 DimensionMember member = members.FirstOrDefault(p => p.Dimension == dimension.Key);
+                XmlQualifiedName defaultMember;
+                if (member == null && _defaultMembers.TryGetValue(dimension.Key, out defaultMember))
+                {
+                    // Неуказанное измерение стоит за свой член по умолчанию.
+                    member = new DimensionMember(dimension.Key, defaultMember);
+                }
                 if (member == null)
                 {
-                    // Неуказанное измерение допустимо, если у него есть член по умолчанию.
-                    res = _defaultMembers.ContainsKey(dimension.Key);
+                    res = false;
                 }
                 else if (dimension.Value != null)
                 {

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using XbrlTaxonomyNet.XML.www_xbrl_org_2003_XLink;
@@ -15,5 +16,9 @@ namespace XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase
 
         [XmlAttribute(Form = XmlSchemaForm.Qualified, Namespace = "http://xbrl.org/2005/xbrldt")]
         public bool closed { get; set; }
+
+        [XmlAttribute(Form = XmlSchemaForm.Qualified, Namespace = "http://xbrl.org/2005/xbrldt")]
+        [DefaultValue(true)]
+        public bool usable { get; set; } = true;
     }
 }

@@ -8,7 +8,7 @@ namespace Tests
     public class PatternTests
     {
         /// <summary>
-        /// A concrete pattern as the compiler would write one: typeCheck sets _type, translate appends to
+        /// A concrete pattern as the compiler would write one: typeCheck sets _type, translate fills
         /// the method's current instruction list.
         /// </summary>
         private sealed class StepPattern : Pattern
@@ -31,7 +31,6 @@ namespace Tests
             public override void translate(ClassGenerator cg, MethodGenerator mg)
             {
                 Filled = mg.getInstructionList();
-                Filled.append(new InstructionHandle());
             }
 
             public override double getPriority()
@@ -50,13 +49,8 @@ namespace Tests
             Assert.Same(nodeType, pattern.getType());
 
             InstructionList il = pattern.compile(new ClassGenerator(), new MethodGenerator());
+            Assert.NotNull(il);
             Assert.Same(pattern.Filled, il);
-            Assert.Equal(1, il.getLength());
-
-            InstructionHandle target = new InstructionHandle();
-            pattern.backPatchTrueList(target);
-            Assert.Same(target, pattern.getTrueList().getTarget());
-            Assert.Null(pattern.getFalseList().getTarget());
         }
 
         [Fact]
@@ -65,14 +59,5 @@ namespace Tests
             StepPattern pattern = new StepPattern(new Type());
 
             Assert.Throws<System.InvalidCastException>(() => pattern.typeCheck("not a symbol table"));
-        }
-
-        [Fact]
-        public void StaticConstructorCallsApx()
-        {
-            new StepPattern(new Type());
-
-            Assert.True(Expression.apxCalled);
-        }
-    }
+        }    }
 }

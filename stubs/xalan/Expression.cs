@@ -9,11 +9,6 @@ namespace org.apache.xalan.xsltc.compiler
 {
 	public abstract class Expression
 	{
-		/// <summary>
-		/// Set when apx has run; lets a caller see that the class-init trigger was used.
-		/// </summary>
-		internal static bool apxCalled;
-
 		protected internal Type _type;
 
 		protected internal FlowList _trueList = new FlowList();
@@ -25,11 +20,10 @@ namespace org.apache.xalan.xsltc.compiler
 		public abstract void translate(ClassGenerator classGen, MethodGenerator methodGen);
 
 		/// <summary>
-		/// Calling it makes sure Expression's static initialization has run.
+		/// Calling it makes sure Expression's static initialization has run; that work is not rebuilt here.
 		/// </summary>
 		public static void apx()
 		{
-			apxCalled = true;
 		}
 
 		/// <summary>

@@ -15,13 +15,5 @@ namespace org.apache.xalan.xsltc.compiler
 		{
 			_target = target;
 		}
-
-		/// <summary>
-		/// Where the last backPatch pointed the jumps; null before any.
-		/// </summary>
-		public InstructionHandle getTarget()
-		{
-			return _target;
-		}
 	}
 }

@@ -41,10 +41,10 @@ namespace Tests
             InformationProvider provider = NewProvider();
             provider.Taxonomy.GetParameterByQname(new XmlQualifiedName("periodEnd", "http://parameters"))
                 .SetValue(new XPath2Value(new DateTime(2030, 6, 30)), provider);
-            Assert.Equal(new[] { "periodEnd=2030-06-30", "reportYear=2030" }, Parameters(provider));
+            Assert.Equal(new[] { "periodEnd=2030-06-30", "reportYear=2030", "site=http://example.com/2030" }, Parameters(provider));
 
             provider.RefreshParameters();
-            Assert.Equal(new[] { "periodEnd=2024-12-31", "reportYear=2024" }, Parameters(provider));
+            Assert.Equal(new[] { "periodEnd=2024-12-31", "reportYear=2024", "site=http://example.com/2024" }, Parameters(provider));
         }
 
         [Fact]
@@ -134,11 +134,16 @@ namespace Tests
             Aspect omitted = Assert.IsType<AspectExplicitDimension>(Create<explicitDimension>($"<formula:explicitDimension {F} dimension='dim:RegionAxis'><formula:omit/></formula:explicitDimension>"));
             Assert.Null(omitted.Value);
             Assert.Equal(new[] { "Регион" }, omitted.Labels);
+            Aspect open = Create<explicitDimension>($"<formula:explicitDimension {F} dimension='dim:RegionAxis'/>");
+            Assert.Null(open.Value);
+            Assert.Equal(new[] { "Регион" }, open.Labels);
 
             Aspect typed = Assert.IsType<AspectTypedDimension>(Create<typedDimension>(
                 $"<formula:typedDimension {F} dimension='dim:ContractAxis'><formula:value><dim:ContractId>C-1</dim:ContractId></formula:value></formula:typedDimension>"));
             Assert.Equal(new[] { "ContractId:C-1" }, Values(typed));
             Assert.Equal(new[] { "Договор - C-1" }, typed.Labels);
+            Assert.Equal(new[] { "Договор" }, Create<typedDimension>($"<formula:typedDimension {F} dimension='dim:ContractAxis'><formula:xpath>'C-1'</formula:xpath></formula:typedDimension>").Labels);
+            Assert.Equal(new[] { "Договор" }, Create<typedDimension>($"<formula:typedDimension {F} dimension='dim:ContractAxis'><formula:value><dim:ContractId/></formula:value></formula:typedDimension>").Labels);
 
             Aspect typedOmitted = Assert.IsType<AspectTypedDimension>(Create<typedDimension>($"<formula:typedDimension {F} dimension='dim:ContractAxis'><formula:omit/></formula:typedDimension>"));
             Assert.Null(typedOmitted.Value);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using Saxon.Api;
@@ -23,7 +24,7 @@ namespace Tests
         public XPath2ExpressionTests()
         {
             var doc = new XmlDocument();
-            doc.LoadXml("<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:m='urn:m'><xbrli:context id='c1'/><m:v>42</m:v></xbrli:xbrl>");
+            doc.LoadXml("<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:m='urn:m'><xbrli:context id='c1'/><m:v>42</m:v><m:q>m:v</m:q><m:d>3.5</m:d></xbrli:xbrl>");
             context = new XPath2ExpressionContextFactory().GetExpressionContext(doc.DocumentElement);
             factory.Namespaces.AddNamespace("m", "urn:m");
         }
@@ -67,7 +68,19 @@ namespace Tests
             Assert.Equal("urn:a:b", Eval("fn:QName('urn:a', 'p:b')").GetString());
             Assert.Equal(new XmlQualifiedName("b", "urn:a"), Eval("fn:QName('urn:a', 'p:b')").GetXmlQName());
             Assert.Equal(new XmlQualifiedName("b", "p"), Eval("'p:b'").GetXmlQName());
+            Assert.Equal(new XmlQualifiedName("v", "urn:m"), Eval("m:q").GetXmlQName());
             Assert.Equal(3.5m, Eval("1.75 * 2").GetDecimal());
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                Assert.Equal(3.5m, Eval("1.75 * 2").GetDecimal());
+                Assert.Equal(3.5m, factory.GetExpression("m:d").EvaluateExpression<decimal>(context));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             Assert.Equal(42, Eval("m:v").GetInt());
             Assert.Null(Eval("()").GetInt());
             Assert.Equal(new DateTime(2020, 2, 29), Eval("xs:date('2020-02-29')").GetDateTime());
@@ -91,6 +104,8 @@ namespace Tests
 
             Assert.Equal("2018-01-01", Eval("2018-01-01").GetString());
             Assert.Equal("2023-05-30", Eval("2023-5-30").GetString());
+            Assert.Equal("true", Eval("xs:date('2023-6-1') gt xs:date('2023-05-30')").GetString());
+            Assert.Equal("true", Eval("xs:date(string('2023-6-1')) gt xs:date('2023-05-30')").GetString());
             Assert.Equal("2023-05-30", Eval("xs:date(concat('2023-', '5', '-30'))").GetString());
             Assert.Equal("2023-07-03", Eval("xs:date(concat('2023-', $m, '-', $d))", Var("m", "", new XPath2Value("7")), Var("d", "", new XPath2Value("3"))).GetString());
         }
@@ -100,6 +115,7 @@ namespace Tests
         {
             Assert.Equal("file:///tax/dir/f.xsd", factory.GetExpression("fn:static-base-uri()", "tax/a.zip/dir/f.xsd").EvaluateExpression(context).GetString());
             Assert.Same(factory.GetExpression("1 + 1"), factory.GetExpression("1 + 1", "tax/f.xsd"));
+            Assert.NotSame(factory.GetExpression("static-base-uri()", "tax/f.xsd"), factory.GetExpression("static-base-uri()", "tax/g.xsd"));
         }
 
         [Fact]

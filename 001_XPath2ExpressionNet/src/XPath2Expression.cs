@@ -101,10 +101,12 @@ namespace XPath2ExpressionNet
                     //xs:date("2023-5-30")
                     int idx = ex.Message.IndexOf('"');
                     int idx2 = ex.Message.IndexOf('"', idx+1);
-                    string[] parts = ex.Message.Substring(idx+1, idx2-idx-1).Split('-');
+                    string date = ex.Message.Substring(idx + 1, idx2 - idx - 1);
+                    string[] parts = date.Split('-');
                     // Takes the quoted literal out of the message, splits it on '-' and left-pads
-                    // month and day to two digits, so 5 becomes 05.
-                    selector = compiler.Compile($"xs:date(\"{parts[0]}-{parts[1].PadLeft(2,'0')}-{parts[2].PadLeft(2, '0')}\")").Load();
+                    // month and day to two digits, so 5 becomes 05; the whole expression is then
+                    // compiled with the padded date in its place.
+                    selector = compiler.Compile(Utils.CheckSelectorExpression(Utils.InsertXsdate(expression)).Replace(date, $"{parts[0]}-{parts[1].PadLeft(2,'0')}-{parts[2].PadLeft(2, '0')}")).Load();
                 }
                 else
                 {
@@ -256,12 +258,16 @@ namespace XPath2ExpressionNet
                             //xs:date("2023-5-30")
                             int idx = ex.Message.IndexOf('"');
                             int idx2 = ex.Message.IndexOf('"', idx + 1);
-                            string[] parts = ex.Message.Substring(idx + 1, idx2 - idx - 1).Split('-');
+                            string date = ex.Message.Substring(idx + 1, idx2 - idx - 1);
+                            string[] parts = date.Split('-');
+                            string padded = $"{parts[0]}-{parts[1].PadLeft(2, '0')}-{parts[2].PadLeft(2, '0')}";
 
-                            // Fresh selector for the padded date literal, built on the same
-                            // compiler. The caller's variables are bound to it again; no context
-                            // item is set.
-                            var selector2 = compiler.Compile($"xs:date(\"{parts[0]}-{parts[1].PadLeft(2, '0')}-{parts[2].PadLeft(2, '0')}\")").Load();
+                            // Fresh selector, built on the same compiler: the whole expression with
+                            // the padded date in its place when the date is written in it, else
+                            // (the date was built from data) the padded date literal alone. The
+                            // caller's variables are bound to it again, and the context item set.
+                            var selector2 = compiler.Compile(expression.Contains(date) ? Utils.CheckSelectorExpression(Utils.InsertXsdate(expression)).Replace(date, padded) : $"xs:date(\"{padded}\")").Load();
+                            selector2.ContextItem = selector.ContextItem;
                             XdmValue value2 = null;
                             foreach (var expressionVariable in expressionVariables ?? new List<IExpressionVariable>())
                             {

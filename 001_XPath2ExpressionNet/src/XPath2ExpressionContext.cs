@@ -30,8 +30,8 @@ namespace XPath2ExpressionNet
             if (xdmItem == null)
             {
                 // The node is built into a Saxon document, and the first child of that document
-                // becomes the context item.
-                var enumerator = processor.NewDocumentBuilder().Build(context).EnumerateAxis(XdmAxis.Child);
+                // becomes the context item; for a whole document that is its document element.
+                var enumerator = processor.NewDocumentBuilder().Build(context is XmlDocument document ? document.DocumentElement : context).EnumerateAxis(XdmAxis.Child);
                 xdmItem = Utils.GetFirst<XdmNode>(enumerator);
             }
 			return xdmItem;

@@ -1,5 +1,6 @@
 using Saxon.Api;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Xml;
 
@@ -16,8 +17,8 @@ namespace XPath2ExpressionNet
         {
             this.processor = processor ?? XPath2Processor.Instance.Processor;
         }
-        Dictionary<XmlNode, IExpressionContext> contexts = new Dictionary<XmlNode, IExpressionContext>();
-        Dictionary<XdmValue, IExpressionContext> contextsXdmItem = new Dictionary<XdmValue, IExpressionContext>();
+        IDictionary<XmlNode, IExpressionContext> contexts = new ConcurrentDictionary<XmlNode, IExpressionContext>();
+        IDictionary<XdmValue, IExpressionContext> contextsXdmItem = new ConcurrentDictionary<XdmValue, IExpressionContext>();
 
         public Processor Processor { get => processor; }
 
@@ -28,7 +29,7 @@ namespace XPath2ExpressionNet
             IExpressionContext exprContext = null;
 
             // Fast path without the lock. The second lookup under the lock stops two callers from
-            // both adding the same key, since Dictionary.Add throws on a duplicate.
+            // both adding the same key, since IDictionary.Add throws on a duplicate.
             if(contexts.TryGetValue(context, out exprContext))
             {
                 return exprContext;
@@ -68,6 +69,7 @@ namespace XPath2ExpressionNet
         public void Clear()
         {
 	        contexts?.Clear();
+	        contextsXdmItem?.Clear();
         }
         public void Dispose()
         {

@@ -44,11 +44,14 @@ namespace XPath2ExpressionNet
                         if (namespaces == null)
                         {
 
-                            namespaces = new ThreadSafeXmlNamespaceManager(new ThreadSafeNameTable());
-                            namespaces.AddNamespace("xfi", "http://www.xbrl.org/2008/function/instance");
-                            namespaces.AddNamespace("fn", "http://www.w3.org/2005/xpath-functions");
-                            namespaces.AddNamespace("xbrli", "http://www.xbrl.org/2003/instance");
-                            namespaces.AddNamespace("xs", "http://www.w3.org/2001/XMLSchema");
+                            // Seeded before it is published, so a reader that skips the lock never
+                            // sees it without these prefixes.
+                            XmlNamespaceManager seeded = new ThreadSafeXmlNamespaceManager(new ThreadSafeNameTable());
+                            seeded.AddNamespace("xfi", "http://www.xbrl.org/2008/function/instance");
+                            seeded.AddNamespace("fn", "http://www.w3.org/2005/xpath-functions");
+                            seeded.AddNamespace("xbrli", "http://www.xbrl.org/2003/instance");
+                            seeded.AddNamespace("xs", "http://www.w3.org/2001/XMLSchema");
+                            namespaces = seeded;
                         }
                     }
                 }
@@ -87,11 +90,11 @@ namespace XPath2ExpressionNet
 
         public virtual IExpression GetExpression(string expression, string baseURI="")
         {
-            // The base URI is kept only when the expression calls fn:static-base-uri. Otherwise it
+            // The base URI is kept only when the expression calls static-base-uri. Otherwise it
             // is emptied, so identical expressions share one compiled instance across documents.
             if(baseURI!="")
             {
-                if (!expression.Contains("fn:static-base-uri"))
+                if (!expression.Contains("static-base-uri"))
                 {
                     baseURI = "";
                 }

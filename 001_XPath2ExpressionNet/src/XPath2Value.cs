@@ -192,8 +192,9 @@ namespace XPath2ExpressionNet
             {
                 return new decimal?();
             }
-            // A non-numeric string throws FormatException, which is not wrapped.
-            return decimal.Parse(GetString());
+            // A non-numeric string throws FormatException, which is not wrapped. XPath writes
+            // numbers with a point whatever the thread's culture.
+            return decimal.Parse(GetString(), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -207,7 +208,7 @@ namespace XPath2ExpressionNet
                 return new int?();
             }
             // Both "3.0" and values beyond the int range throw.
-            return int.Parse(GetString());
+            return int.Parse(GetString(), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         //http://www.datypic.com/sc/xsd/t-xsd_date.html
@@ -246,6 +247,16 @@ namespace XPath2ExpressionNet
                     return new XmlQualifiedName(val.LocalName, val.Uri);
                 }
                 value = xdmAtomicValue.GetStringValue();
+            }
+            else if (Value is XdmNode)
+            {
+                // A name held in a node takes its namespace from the bindings in scope at that node.
+                XPathCompiler compiler = XPath2Processor.Instance.Processor.NewXPathCompiler();
+                compiler.DeclareVariable(new QName("vv1"));
+                XPathSelector selector = compiler.Compile("resolve-QName(string($vv1), $vv1/ancestor-or-self::*[1])").Load();
+                selector.SetVariable(new QName("vv1"), Value);
+                var val = (selector.Evaluate() as XdmAtomicValue)?.Value as QName;
+                return val == null ? null : new XmlQualifiedName(val.LocalName, val.Uri);
             }
             else
             {
@@ -312,7 +323,7 @@ namespace XPath2ExpressionNet
                             return ((T)(object)node.StringValue);
                         }
 
-                        return (T)Convert.ChangeType(node.StringValue, typeof(T));
+                        return (T)Convert.ChangeType(node.StringValue, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
                     default:
                         break;
                 }

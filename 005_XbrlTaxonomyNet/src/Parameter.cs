@@ -29,7 +29,7 @@ namespace XbrlTaxonomyNet
             {
                 this.Name = new XmlQualifiedName(par.name.Name);
             }
-            this.Select = par.select  != null ? par.select.Replace("http://", "https://") : "";
+            this.Select = par.select  != null ? par.select : "";
             this.Required = par.required;
             this.As = par.@as;
             

@@ -60,6 +60,12 @@ namespace XPath2ExpressionNet.Utilities
                     }
                     else
                     {
+                        // The prefix leaves the set of the URI it was bound to before.
+                        HashSet<string> oldPrefixes;
+                        if (namespaceToPrefixes.TryGetValue(unused, out oldPrefixes))
+                        {
+                            oldPrefixes.Remove(prefix);
+                        }
                         prefixToNamespaces[prefix] = uri;
                     }
                     nspaces.Add(prefix);

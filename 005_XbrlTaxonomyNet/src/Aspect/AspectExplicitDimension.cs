@@ -23,14 +23,14 @@ namespace XbrlTaxonomyNet.Aspect
                 // An omitted dimension has no value at all, which is not the same as an empty
                 // array.
                 if (Omit) return null;
-                // QnameModel is null when a non-omit item is not a qnamemodel, and this line then
-                // throws.
-                if (QnameModel.Qname != null)
+                // QnameModel is null when a non-omit item is not a qnamemodel; such a rule gives no
+                // value either.
+                if (QnameModel?.Qname != null)
                 {
                     XmlText textNode = new XmlDocument().CreateTextNode(QnameModel.Qname.ToString());
                     return new XmlNode[] { textNode };
                 }
-                else if (QnameModel.QnameExpression != null && !QnameModel.QnameExpression.Equals(String.Empty))
+                else if (QnameModel?.QnameExpression != null && !QnameModel.QnameExpression.Equals(String.Empty))
                 {
                     throw new NotImplementedException("SMAspectExplicitDimension QnameExpression");
                 }
@@ -49,7 +49,7 @@ namespace XbrlTaxonomyNet.Aspect
                     if (!Omit)
                     {
                         List<string> newLabels = new List<string>();
-                        if ((QnameModel.Qname != null) && (!QnameModel.Qname.Equals(String.Empty)))
+                        if ((QnameModel?.Qname != null) && (!QnameModel.Qname.Equals(String.Empty)))
                         {
                             IConcept member = Taxonomy.Taxonomy.GetConceptByQname(QnameModel.Qname);
 

@@ -40,13 +40,13 @@ namespace XbrlTaxonomyNet.Aspect
                 {
                     IConcept dim = Taxonomy.Taxonomy.GetConceptByQname(Dimension);
                     IList<string> labels = Taxonomy.Taxonomy.GetConceptLabelByHrefForRole(dim.href, Parent, "ru");
-                    if (!Omit)
+                    // Uses the text of the element's first child. When the value is only an XPath,
+                    // or the element is empty, the dimension labels are returned as they are.
+                    if (!Omit && XmlElementValue?.FirstChild != null)
                     {
                         List<string> newLabels = new List<string>();
                         foreach (string label in labels)
                         {
-                            // Uses the text of the element's first child. When the value is only
-                            // an XPath, XmlElementValue is null and this line throws.
                             newLabels.Add(label + " - " + XmlElementValue.FirstChild.Value);
                         }
                         labels = newLabels;

@@ -15,19 +15,19 @@ namespace org.apache.xalan.xsltc.compiler
 		/// May throw TypeCheckError; each subclass decides the resulting type.
 		/// </summary>
 		[LineNumberTable(new byte[] { 158, 181, 189 })]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Throws(new string[] { "org.apache.xalan.xsltc.compiler.util.TypeCheckError" })]
 		public abstract override Type typeCheck(SymbolTable st);
 
 		[LineNumberTable(new byte[] { 158, 188, 189 })]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public abstract override void translate(ClassGenerator cg, MethodGenerator mg);
 
 		/// <summary>
 		/// There is no default priority. Every concrete pattern must return its own value.
 		/// </summary>
 		[LineNumberTable(new byte[] { 159, 37, 189 })]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public abstract double getPriority();
 
 		[LineNumberTable(33)]
@@ -51,7 +51,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Synthetic)]
 		[SpecialName]
 		[LineNumberTable(104)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal static void asz()
 		{
 		}
@@ -108,7 +108,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava]
 		[NameSig("typeCheck", "(Lorg.apache.xalan.xsltc.compiler.SymbolTable;)Lorg.apache.xalan.xsltc.compiler.util.Type;")]
 		[LineNumberTable(192)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Type typeCheck(object symbolTable)
 		{
 			// A non-null argument that is not a SymbolTable throws InvalidCastException here. A
@@ -117,7 +117,7 @@ namespace org.apache.xalan.xsltc.compiler
 		}
 
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[Modifiers(Modifiers.Private)]
 		[NameSig("<accessstub>1|getType", "()Lorg.apache.xalan.xsltc.compiler.util.Type;")]
@@ -131,7 +131,7 @@ namespace org.apache.xalan.xsltc.compiler
 
 		[Modifiers(Modifiers.Synthetic)]
 		[LineNumberTable(107)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[HideFromJava]
 		protected internal Type ata()
 		{
@@ -145,7 +145,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>2|toString", "()Ljava.lang.String;")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new string toString()
 		{
 			return base.toString();
@@ -155,7 +155,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>3|hasPositionCall", "()Z")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool hasPositionCall()
 		{
 			return ((Expression)this).hasPositionCall();
@@ -164,7 +164,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava]
 		[Modifiers(Modifiers.Synthetic)]
 		[LineNumberTable(112)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool atb()
 		{
 			// Base call: the Expression body runs regardless of overrides.
@@ -175,7 +175,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
 		[Modifiers(Modifiers.Private)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool hasLastCall()
 		{
 			return ((Expression)this).hasLastCall();
@@ -184,7 +184,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava]
 		[LineNumberTable(119)]
 		[Modifiers(Modifiers.Synthetic)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool atc()
 		{
 			return base.hasLastCall();
@@ -194,7 +194,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>5|evaluateAtCompileTime", "()Ljava.lang.Object;")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new object evaluateAtCompileTime()
 		{
 			return ((Expression)this).evaluateAtCompileTime();
@@ -203,7 +203,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava]
 		[LineNumberTable(127)]
 		[Modifiers(Modifiers.Synthetic)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal object atd()
 		{
 			return base.evaluateAtCompileTime();
@@ -213,7 +213,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Private)]
 		[NameSig("<accessstub>6|compile", "(Lorg.apache.xalan.xsltc.compiler.util.ClassGenerator;Lorg.apache.xalan.xsltc.compiler.util.MethodGenerator;)Lorg.apache.bcel.generic.InstructionList;")]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new InstructionList compile(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			// Forwards through the cast for the same reason as getType; the instruction list comes
@@ -225,7 +225,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>7|translateDesynthesized", "(Lorg.apache.xalan.xsltc.compiler.util.ClassGenerator;Lorg.apache.xalan.xsltc.compiler.util.MethodGenerator;)V")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new void translateDesynthesized(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			((Expression)this).translateDesynthesized(classGen, methodGen);
@@ -234,7 +234,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[LineNumberTable(143)]
 		[HideFromJava]
 		[Modifiers(Modifiers.Synthetic)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void ate(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			base.translateDesynthesized(classGen, methodGen);
@@ -243,7 +243,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
 		[Modifiers(Modifiers.Private)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[NameSig("<accessstub>8|startIterator", "(Lorg.apache.xalan.xsltc.compiler.util.ClassGenerator;Lorg.apache.xalan.xsltc.compiler.util.MethodGenerator;)V")]
 		public new void startIterator(ClassGenerator classGen, MethodGenerator methodGen)
 		{
@@ -253,7 +253,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Synthetic)]
 		[HideFromJava]
 		[LineNumberTable(147)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void atf(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			base.startIterator(classGen, methodGen);
@@ -262,7 +262,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[Modifiers(Modifiers.Private)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[NameSig("<accessstub>9|synthesize", "(Lorg.apache.xalan.xsltc.compiler.util.ClassGenerator;Lorg.apache.xalan.xsltc.compiler.util.MethodGenerator;)V")]
 		public new void synthesize(ClassGenerator classGen, MethodGenerator methodGen)
 		{
@@ -272,7 +272,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava]
 		[Modifiers(Modifiers.Synthetic)]
 		[LineNumberTable(151)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void atg(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			base.synthesize(classGen, methodGen);
@@ -282,7 +282,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>10|desynthesize", "(Lorg.apache.xalan.xsltc.compiler.util.ClassGenerator;Lorg.apache.xalan.xsltc.compiler.util.MethodGenerator;)V")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new void desynthesize(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			((Expression)this).desynthesize(classGen, methodGen);
@@ -291,7 +291,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Synthetic)]
 		[HideFromJava]
 		[LineNumberTable(159)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void ath(ClassGenerator classGen, MethodGenerator methodGen)
 		{
 			base.desynthesize(classGen, methodGen);
@@ -301,7 +301,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>11|getFalseList", "()Lorg.apache.xalan.xsltc.compiler.FlowList;")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new FlowList getFalseList()
 		{
 			return ((Expression)this).getFalseList();
@@ -310,7 +310,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Synthetic)]
 		[HideFromJava]
 		[LineNumberTable(167)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal FlowList ati()
 		{
 			return base.getFalseList();
@@ -319,7 +319,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>12|getTrueList", "()Lorg.apache.xalan.xsltc.compiler.FlowList;")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[Modifiers(Modifiers.Private)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(335)]
 		public new FlowList getTrueList()
 		{
@@ -329,7 +329,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Synthetic)]
 		[HideFromJava]
 		[LineNumberTable(175)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal FlowList atj()
 		{
 			return base.getTrueList();
@@ -339,7 +339,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[NameSig("<accessstub>13|backPatchFalseList", "(Lorg.apache.bcel.generic.InstructionHandle;)V")]
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new void backPatchFalseList(InstructionHandle handle)
 		{
 			((Expression)this).backPatchFalseList(handle);
@@ -347,7 +347,7 @@ namespace org.apache.xalan.xsltc.compiler
 
 		[HideFromJava]
 		[Modifiers(Modifiers.Synthetic)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(183)]
 		protected internal void atk(InstructionHandle handle)
 		{
@@ -358,7 +358,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[HideFromJava(HideFromJavaFlags.Reflection | HideFromJavaFlags.StackWalk | HideFromJavaFlags.StackTrace)]
 		[Modifiers(Modifiers.Private)]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new void backPatchTrueList(InstructionHandle handle)
 		{
 			((Expression)this).backPatchTrueList(handle);
@@ -366,7 +366,7 @@ namespace org.apache.xalan.xsltc.compiler
 
 		[LineNumberTable(191)]
 		[Modifiers(Modifiers.Synthetic)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[HideFromJava]
 		protected internal void atl(InstructionHandle handle)
 		{
@@ -377,7 +377,7 @@ namespace org.apache.xalan.xsltc.compiler
 		[Modifiers(Modifiers.Private)]
 		[NameSig("<accessstub>15|lookupPrimop", "(Lorg.apache.xalan.xsltc.compiler.SymbolTable;Ljava.lang.String;Lorg.apache.xalan.xsltc.compiler.util.MethodType;)Lorg.apache.xalan.xsltc.compiler.util.MethodType;")]
 		[LineNumberTable(335)]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MethodType lookupPrimop(object symbolTable, string op, MethodType ctype)
 		{
 			// Same cast rule as typeCheck: a non-SymbolTable argument throws InvalidCastException
@@ -386,7 +386,7 @@ namespace org.apache.xalan.xsltc.compiler
 		}
 
 		[HideFromJava]
-		[MethodImpl(8)]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic)]
 		[LineNumberTable(new byte[] { 159, 68, 108, 111, 108, 108 })]
 		protected internal MethodType atm(object symbolTable, string op, MethodType ctype)

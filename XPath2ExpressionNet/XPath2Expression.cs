@@ -16,7 +16,7 @@ namespace XPath2ExpressionNet
     /// </summary>
     public class XPath2Expression : IExpression
     {
-        #region Protecetd Properties
+        #region Protected Properties
 
         /// <summary>
         /// Raw expression text; the factory caches instances under this exact string, before any

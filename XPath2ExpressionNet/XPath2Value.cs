@@ -290,16 +290,16 @@ namespace XPath2ExpressionNet
             if (Value.Simplify is XdmAtomicValue)
             {
                 var res = "";
-                var xAttVal = Value.Simplify as XdmAtomicValue; 
-                if((xAttVal?.Value as QName)!=null)
+                var atomicValue = Value.Simplify as XdmAtomicValue; 
+                if((atomicValue?.Value as QName)!=null)
                 {
-                    var qn= (xAttVal?.Value as QName);
+                    var qn= (atomicValue?.Value as QName);
                     res = qn.Uri + ":" + qn.LocalName;
                 }
                 else
                 {
                     // Non-QName atomics are converted through the .NET value's ToString.
-                    res = (xAttVal?.Value?.ToString() ?? "");
+                    res = (atomicValue?.Value?.ToString() ?? "");
                 }
                 if (typeof(T) == typeof(string))
                 {

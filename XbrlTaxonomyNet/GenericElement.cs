@@ -71,12 +71,12 @@ namespace XbrlTaxonomyNet
         /// </summary>
         /// <param name="taxonomy"></param>
         /// <param name="fileName"></param>
-        /// <param name="directortName"></param>
+        /// <param name="directoryName"></param>
         /// <param name="parent"></param>
         /// <returns></returns>
-        public static IElement CreateTaxonomyElementFile(TaxonomyXBRL taxonomy, string fileName ,string directortName, IParentChild parent = null)
+        public static IElement CreateTaxonomyElementFile(TaxonomyXBRL taxonomy, string fileName ,string directoryName, IParentChild parent = null)
         {
-            IElement new_obj = new TaxonomyFile( taxonomy, fileName ,directortName);
+            IElement new_obj = new TaxonomyFile( taxonomy, fileName ,directoryName);
             if (parent != null)
             {
                 parent.AddChild(new_obj);
@@ -101,15 +101,15 @@ namespace XbrlTaxonomyNet
             {
                 new_obj = Locator.CreateTaxonomyElement( taxonomy , locatorPlain);
             }
-            else if (element is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.label labelStandart)
+            else if (element is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.label linkbaseLabel)
             {
 
-                new_obj = new Label(taxonomy , labelStandart);
+                new_obj = new Label(taxonomy , linkbaseLabel);
             }
-            else if (element is XbrlTaxonomyNet.XML.xbrl_org_2008_label.label labelPrevious)
+            else if (element is XbrlTaxonomyNet.XML.xbrl_org_2008_label.label genericLabel)
             {
 
-                new_obj = new Label(taxonomy, labelPrevious);
+                new_obj = new Label(taxonomy, genericLabel);
             }
             else if (element is extendedParameter  parameter)
             {
@@ -126,9 +126,9 @@ namespace XbrlTaxonomyNet
 
                 new_obj = new Resource(taxonomy, resourceType);
             }
-            else if  (element is presentationArc distArc)
+            else if  (element is presentationArc presArc)
             {
-                new_obj = new PresentationArc(taxonomy, distArc);
+                new_obj = new PresentationArc(taxonomy, presArc);
             }   
             else if (element is definitionArc defArc)
             {

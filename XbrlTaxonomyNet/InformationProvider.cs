@@ -121,27 +121,27 @@ namespace XbrlTaxonomyNet
                 List<TupleOpenAspectNode> domainResult = new List<TupleOpenAspectNode>();
                 var d = new XmlDocument();
 
-                var mes =     Taxonomy.GetElementByHref(aspectConcept.TypedDomainRef);
-                XmlQualifiedName qmes = null;
+                var domainElements =     Taxonomy.GetElementByHref(aspectConcept.TypedDomainRef);
+                XmlQualifiedName domainName = null;
                 // The first Concept found at the domain reference names the element. Results that
                 // are not concepts are skipped.
-                foreach(var el in mes)
+                foreach(var el in domainElements)
                 {
                     if (el is Concept ) {
 
-                        qmes = (el as Concept).Qname; break;
+                        domainName = (el as Concept).Qname; break;
                     }
                 }
-                if(qmes == null)
+                if(domainName == null)
                 {
                     throw new Exception( "Не найдено имя элемента для домена " + aspectConcept.TypedDomainRef );
                 }
                 // The sample value is the domain element with the fixed text "test", regardless of
                 // the domain's content type.
-                XmlElement an = d.CreateElement( qmes.Name, qmes.Namespace);
-                an.AppendChild(d.CreateTextNode("test"));
+                XmlElement sampleValue = d.CreateElement( domainName.Name, domainName.Namespace);
+                sampleValue.AppendChild(d.CreateTextNode("test"));
 
-                domainResult.Add(new TupleOpenAspectNode(new AspectTypedDimension(this, dimQname, false, an, null, parentNode), Guid.NewGuid().ToString()));
+                domainResult.Add(new TupleOpenAspectNode(new AspectTypedDimension(this, dimQname, false, sampleValue, null, parentNode), Guid.NewGuid().ToString()));
                 return domainResult;
             }
 
@@ -155,14 +155,14 @@ namespace XbrlTaxonomyNet
 
             foreach (var link in Taxonomy.LinksByRole)
             {
-                foreach (Link presLink in Taxonomy.GetTaxonomyLinkByRole(link.Key).Where(p => p.link is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.definitionLink))
+                foreach (Link defLink in Taxonomy.GetTaxonomyLinkByRole(link.Key).Where(p => p.link is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.definitionLink))
                 {
-                    IList<Locator> locs = Taxonomy.GetLocatorByHref(presLink, aspectConcept.href);
+                    IList<Locator> locs = Taxonomy.GetLocatorByHref(defLink, aspectConcept.href);
                     if (locs.Any())
                     {
                         foreach (Locator loc in locs)
                         {
-                            Link curLink = presLink;
+                            Link curLink = defLink;
                             // If the dimension is the target of a hypercube-dimension arc with a
                             // targetRole, domains are read from the first definition link of that
                             // role. When that role has no such link, the current link is used.
@@ -170,7 +170,7 @@ namespace XbrlTaxonomyNet
                                 p.arcrole == "http://xbrl.org/int/dim/arcrole/hypercube-dimension" && p.to == loc.label && !string.IsNullOrEmpty(p.targetRole)).FirstOrDefault();
                             if (targ != null)
                             {
-                                curLink = Taxonomy.GetTaxonomyLinkByRole(targ.targetRole).Where(p => p.link is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.definitionLink).FirstOrDefault() ?? presLink;
+                                curLink = Taxonomy.GetTaxonomyLinkByRole(targ.targetRole).Where(p => p.link is XbrlTaxonomyNet.XML.www_xbrl_org_2003_linkbase.definitionLink).FirstOrDefault() ?? defLink;
                             }
 
                             IList<Arc> doms = Taxonomy.GetArcByStartLabel(curLink, loc.label);
@@ -179,9 +179,9 @@ namespace XbrlTaxonomyNet
                                 // Only dimension-domain arcs leave the dimension. Members are the
                                 // concepts reached by direct domain-member arcs from each domain,
                                 // one level deep.
-                                foreach (Arc domanArc in doms.Where(p => p.arcrole == "http://xbrl.org/int/dim/arcrole/dimension-domain"))
+                                foreach (Arc domainArc in doms.Where(p => p.arcrole == "http://xbrl.org/int/dim/arcrole/dimension-domain"))
                                 {
-                                    foreach (ILabeledElement dim in Taxonomy.GetElementByLabelInsideLink(curLink, domanArc.to))
+                                    foreach (ILabeledElement dim in Taxonomy.GetElementByLabelInsideLink(curLink, domainArc.to))
                                     {
                                         if (dim is Locator dimLoc)
                                         {

@@ -22,10 +22,10 @@ namespace XbrlTaxonomyNet
             
             if(anyAttr != null)
             {
-               XmlAttribute attrLabel = anyAttr.Where(p => p.LocalName == "lang").FirstOrDefault();
-                if (attrLabel != null)
+               XmlAttribute attrLang = anyAttr.Where(p => p.LocalName == "lang").FirstOrDefault();
+                if (attrLang != null)
                 {
-                    Lang = attrLabel.Value;
+                    Lang = attrLang.Value;
                 }
             }
             

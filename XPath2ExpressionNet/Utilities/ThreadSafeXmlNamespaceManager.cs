@@ -46,15 +46,15 @@ namespace XPath2ExpressionNet.Utilities
                 {
                     base.AddNamespace(prefix, uri);
 
-                    HashSet<string> nspaces;
-                    if (!namespaceToPrefixes.TryGetValue(uri, out nspaces))
+                    HashSet<string> uriPrefixes;
+                    if (!namespaceToPrefixes.TryGetValue(uri, out uriPrefixes))
                     {
-                        nspaces = new HashSet<string>();
-                        namespaceToPrefixes.Add(uri, nspaces);
+                        uriPrefixes = new HashSet<string>();
+                        namespaceToPrefixes.Add(uri, uriPrefixes);
                     }
 
-                    string unused;
-                    if (!prefixToNamespaces.TryGetValue(prefix, out unused))
+                    string oldUri;
+                    if (!prefixToNamespaces.TryGetValue(prefix, out oldUri))
                     {
                         prefixToNamespaces.Add(prefix, uri);
                     }
@@ -62,13 +62,13 @@ namespace XPath2ExpressionNet.Utilities
                     {
                         // The prefix leaves the set of the URI it was bound to before.
                         HashSet<string> oldPrefixes;
-                        if (namespaceToPrefixes.TryGetValue(unused, out oldPrefixes))
+                        if (namespaceToPrefixes.TryGetValue(oldUri, out oldPrefixes))
                         {
                             oldPrefixes.Remove(prefix);
                         }
                         prefixToNamespaces[prefix] = uri;
                     }
-                    nspaces.Add(prefix);
+                    uriPrefixes.Add(prefix);
                 }
             }
         }
@@ -77,20 +77,20 @@ namespace XPath2ExpressionNet.Utilities
             lock (_lock)
             {
                 base.RemoveNamespace(prefix, uri);
-                HashSet<string> nspaces;
-                string unused;
-                if (namespaceToPrefixes.TryGetValue(uri, out nspaces))
+                HashSet<string> uriPrefixes;
+                string boundUri;
+                if (namespaceToPrefixes.TryGetValue(uri, out uriPrefixes))
                 {
-                    foreach (var p in nspaces)
+                    foreach (var p in uriPrefixes)
                     {
                         prefixToNamespaces.Remove(uri);
                     }
                 }
                 namespaceToPrefixes.Remove(uri);
-                if (prefixToNamespaces.TryGetValue(uri, out unused))
+                if (prefixToNamespaces.TryGetValue(uri, out boundUri))
                 {
                     HashSet<string> pfxs;
-                    if (namespaceToPrefixes.TryGetValue(unused, out pfxs))
+                    if (namespaceToPrefixes.TryGetValue(boundUri, out pfxs))
                     {
                         pfxs.Remove(prefix);
                     }

@@ -38,38 +38,38 @@ namespace XbrlTaxonomyNet.Aspect
         public static Aspect Create(IInformationProvider taxonomy, abstractaspecttype aspect, IParentChild parent)
         {
             Aspect res = null;
-            aspectsAbstractaspectConcept asc = aspect as aspectsAbstractaspectConcept;
-            if (asc != null)
+            aspectsAbstractaspectConcept conceptAspect = aspect as aspectsAbstractaspectConcept;
+            if (conceptAspect != null)
             {
-                res = AspectConcept.Create(taxonomy, asc, parent);
+                res = AspectConcept.Create(taxonomy, conceptAspect, parent);
             } 
             else
             {
-                aspectsAbstractaspectEntityIdentifier eit = aspect as aspectsAbstractaspectEntityIdentifier;
-                if (eit != null)
+                aspectsAbstractaspectEntityIdentifier entityIdentifierAspect = aspect as aspectsAbstractaspectEntityIdentifier;
+                if (entityIdentifierAspect != null)
                 {
-                    res = AspectEntityIdentifier.Create(taxonomy, eit, parent);
+                    res = AspectEntityIdentifier.Create(taxonomy, entityIdentifierAspect, parent);
                 } 
                 else
                 {
-                    aspectsAbstractaspectPeriod pets = aspect as aspectsAbstractaspectPeriod;
-                    if (pets != null)
+                    aspectsAbstractaspectPeriod periodAspect = aspect as aspectsAbstractaspectPeriod;
+                    if (periodAspect != null)
                     {
-                        res = AspectPeriod.Create(taxonomy, pets, parent);
+                        res = AspectPeriod.Create(taxonomy, periodAspect, parent);
                     } 
                     else
                     {
-                        aspectsAbstractaspectUnit ait = aspect as aspectsAbstractaspectUnit;
-                        if (ait != null)
+                        aspectsAbstractaspectUnit unitAspect = aspect as aspectsAbstractaspectUnit;
+                        if (unitAspect != null)
                         {
-                            res = AspectUnit.Create(taxonomy, ait, parent);
+                            res = AspectUnit.Create(taxonomy, unitAspect, parent);
                         }
                         else
                         {
-                            abstractdimensionaspecttype dais = aspect as abstractdimensionaspecttype;
-                            if (dais != null)
+                            abstractdimensionaspecttype dimensionAspect = aspect as abstractdimensionaspecttype;
+                            if (dimensionAspect != null)
                             {
-                                res = AspectDimension.Create(taxonomy, dais, parent);
+                                res = AspectDimension.Create(taxonomy, dimensionAspect, parent);
                             }
                             else
                             {

@@ -124,13 +124,13 @@ namespace XbrlTaxonomyNet.Dimension
                                 {
                                     foreach (IElement element in _taxonomy.GetElementByLabel(targetLink, arc.to))
                                     {
-                                        Concept tageretConcept = element as Concept;
-                                        if (tageretConcept != null)
+                                        Concept targetConcept = element as Concept;
+                                        if (targetConcept != null)
                                         {
                                             // Only the first Concept that matches in a link is
                                             // used. A later target link can still overwrite it, so
                                             // the last link with a match wins.
-                                            primaryItem = piCollection.GetPI(_taxonomy, targetLink, tageretConcept);
+                                            primaryItem = piCollection.GetPI(_taxonomy, targetLink, targetConcept);
                                             break;
                                         }
                                     }

@@ -76,10 +76,10 @@ namespace XbrlTaxonomyNet.Dimension
                             bool isComplete = definitionArc.arcrole == "http://xbrl.org/int/dim/arcrole/notAll";
                             // Each locator is assumed to exist and to resolve to a concept. A
                             // dangling label or href throws NullReferenceException here.
-                            Locator hls = taxonomy.GetElementByLabelInsideLink(link, definitionArc.from).FirstOrDefault() as Locator;
-                            Locator drs = taxonomy.GetElementByLabelInsideLink(link, definitionArc.to).FirstOrDefault() as Locator;
-                            IConcept priConcept = taxonomy.GetElementByHref(hls.href).FirstOrDefault() as IConcept;
-                            IConcept cubeConcept = taxonomy.GetElementByHref(drs.href).FirstOrDefault() as IConcept;
+                            Locator fromLocator = taxonomy.GetElementByLabelInsideLink(link, definitionArc.from).FirstOrDefault() as Locator;
+                            Locator toLocator = taxonomy.GetElementByLabelInsideLink(link, definitionArc.to).FirstOrDefault() as Locator;
+                            IConcept priConcept = taxonomy.GetElementByHref(fromLocator.href).FirstOrDefault() as IConcept;
+                            IConcept cubeConcept = taxonomy.GetElementByHref(toLocator.href).FirstOrDefault() as IConcept;
                             HypercubeBase hc = null;
                             if (!String.IsNullOrEmpty(definitionArc.targetRole))
                             {
@@ -111,11 +111,11 @@ namespace XbrlTaxonomyNet.Dimension
                         }
                         else if (definitionArc.arcrole == "http://xbrl.org/int/dim/arcrole/dimension-default")
                         {
-                            Locator hls = taxonomy.GetElementByLabelInsideLink(link, definitionArc.from).FirstOrDefault() as Locator;
-                            Locator drs = taxonomy.GetElementByLabelInsideLink(link, definitionArc.to).FirstOrDefault() as Locator;
+                            Locator fromLocator = taxonomy.GetElementByLabelInsideLink(link, definitionArc.from).FirstOrDefault() as Locator;
+                            Locator toLocator = taxonomy.GetElementByLabelInsideLink(link, definitionArc.to).FirstOrDefault() as Locator;
 
-                            IConcept dimensionConcept = taxonomy.GetElementByHref(hls.href).FirstOrDefault() as IConcept;
-                            IConcept defaultConcept = taxonomy.GetElementByHref(drs.href).FirstOrDefault() as IConcept;
+                            IConcept dimensionConcept = taxonomy.GetElementByHref(fromLocator.href).FirstOrDefault() as IConcept;
+                            IConcept defaultConcept = taxonomy.GetElementByHref(toLocator.href).FirstOrDefault() as IConcept;
                             this.DefaultMembers.AddMember(dimensionConcept.Qname, defaultConcept.Qname);
                         }
 

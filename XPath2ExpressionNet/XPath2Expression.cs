@@ -129,8 +129,7 @@ namespace XPath2ExpressionNet
             foreach (var item in xpvs)
             {
                 XmlQualifiedName xqname=null;
-                string prefix = null;
-                prefix = Utils.GetPrefix(item);
+                string prefix = Utils.GetPrefix(item);
                 if (prefix.Length > 0)
                 {
                     xqname = new XmlQualifiedName(Utils.GetLocalName(item), namespaces.LookupNamespace(prefix));
@@ -179,7 +178,6 @@ namespace XPath2ExpressionNet
         /// <param name="expressionVariables"></param>
         public void BindVariables(IList<IExpressionVariable> expressionVariables)
         {
-            XdmValue value = null;
             foreach (var expressionVariable in expressionVariables)
             {
                 // Names the expression does not reference are ignored. Values stay set on the
@@ -187,10 +185,9 @@ namespace XPath2ExpressionNet
                 // sees the earlier value.
                 if (variableNames.Contains(expressionVariable.Name))
                 {
-                    value = expressionVariable.GetXdmValue();
                     //For those variables we are binding declare
                     selector.SetVariable(new QName(namespaces.LookupPrefix(
-                        expressionVariable.Name.Namespace), expressionVariable.Name.Namespace, expressionVariable.Name.Name), value);
+                        expressionVariable.Name.Namespace), expressionVariable.Name.Namespace, expressionVariable.Name.Name), expressionVariable.GetXdmValue());
                 }
             }
         }
@@ -228,8 +225,7 @@ namespace XPath2ExpressionNet
                     // reference equality.
                     if (this.context != context)
                     {
-                        XdmItem xdmItem = context.GetXdmItem();
-                        selector.ContextItem = xdmItem;
+                        selector.ContextItem = context.GetXdmItem();
                         this.context = context; 
                     }
                     try
@@ -268,15 +264,13 @@ namespace XPath2ExpressionNet
                             // caller's variables are bound to it again, and the context item set.
                             var selector2 = compiler.Compile(expression.Contains(date) ? Utils.CheckSelectorExpression(Utils.InsertXsdate(expression)).Replace(date, padded) : $"xs:date(\"{padded}\")").Load();
                             selector2.ContextItem = selector.ContextItem;
-                            XdmValue value2 = null;
                             foreach (var expressionVariable in expressionVariables ?? new List<IExpressionVariable>())
                             {
                                 if (variableNames.Contains(expressionVariable.Name))
                                 {
-                                    value2 = expressionVariable.GetXdmValue();
                                     //For those variables we are binding declare
                                     selector2.SetVariable(new QName(namespaces.LookupPrefix(
-                                        expressionVariable.Name.Namespace), expressionVariable.Name.Namespace, expressionVariable.Name.Name), value2);
+                                        expressionVariable.Name.Namespace), expressionVariable.Name.Namespace, expressionVariable.Name.Name), expressionVariable.GetXdmValue());
                                 }
                             }
                             result = new XPath2Value(selector2.Evaluate());
@@ -326,8 +320,7 @@ namespace XPath2ExpressionNet
             // Returns a new empty list rather than null when there are no variables.
             if (!HasVariables)
             {
-                IList<XmlQualifiedName> names = new List<XmlQualifiedName>();
-                return names;
+                return new List<XmlQualifiedName>();
             }
             return variableNames;
         }

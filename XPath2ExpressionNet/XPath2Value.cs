@@ -237,13 +237,11 @@ namespace XPath2ExpressionNet
                 return null;
             }
             string value = null;
-            if(Value is XdmAtomicValue)
+            if(Value is XdmAtomicValue xdmAtomicValue)
             {
-                var xdmAtomicValue = Value as XdmAtomicValue;
                 // A typed QName keeps its URI as the namespace; its prefix is dropped.
-                if(xdmAtomicValue.Value is QName)
+                if(xdmAtomicValue.Value is QName val)
                 {
-                    var val = xdmAtomicValue.Value as QName;
                     return new XmlQualifiedName(val.LocalName, val.Uri);
                 }
                 value = xdmAtomicValue.GetStringValue();
@@ -287,19 +285,17 @@ namespace XPath2ExpressionNet
 	            // false for value types.
 	            return default(T);
 			}
-            if (Value.Simplify is XdmAtomicValue)
+            if (Value.Simplify is XdmAtomicValue atomicValue)
             {
                 var res = "";
-                var atomicValue = Value.Simplify as XdmAtomicValue; 
-                if((atomicValue?.Value as QName)!=null)
+                if(atomicValue.Value is QName qn)
                 {
-                    var qn= (atomicValue?.Value as QName);
                     res = qn.Uri + ":" + qn.LocalName;
                 }
                 else
                 {
                     // Non-QName atomics are converted through the .NET value's ToString.
-                    res = (atomicValue?.Value?.ToString() ?? "");
+                    res = (atomicValue.Value?.ToString() ?? "");
                 }
                 if (typeof(T) == typeof(string))
                 {
@@ -310,9 +306,8 @@ namespace XPath2ExpressionNet
                 // InvalidCastException for Nullable<T>. Unparsable text throws FormatException.
                 return (T)Convert.ChangeType(res, typeof(T));
             }
-            if (Value.Simplify is XdmNode)
+            if (Value.Simplify is XdmNode node)
             {
-	            var node=Value.Simplify as XdmNode;
 				switch (node.NodeKind)
                 {
                     case System.Xml.XmlNodeType.Attribute:

@@ -171,13 +171,11 @@ namespace XbrlTaxonomyNet
             // null for reference types, when no ancestor matches.
             T returnParent = default(T);
             IParentChild curParent = Parent;
-            bool findOk = false;
-            while (curParent != null && findOk == false)
+            while (curParent != null)
             {
-                if (curParent is T)
+                if (curParent is T found)
                 {
-                    findOk = true;
-                    returnParent = (T)curParent;
+                    returnParent = found;
                     break;
                 }
 

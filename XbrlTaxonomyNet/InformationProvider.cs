@@ -127,9 +127,9 @@ namespace XbrlTaxonomyNet
                 // are not concepts are skipped.
                 foreach(var el in domainElements)
                 {
-                    if (el is Concept ) {
+                    if (el is Concept domainConcept) {
 
-                        domainName = (el as Concept).Qname; break;
+                        domainName = domainConcept.Qname; break;
                     }
                 }
                 if(domainName == null)
@@ -166,7 +166,7 @@ namespace XbrlTaxonomyNet
                             // If the dimension is the target of a hypercube-dimension arc with a
                             // targetRole, domains are read from the first definition link of that
                             // role. When that role has no such link, the current link is used.
-                            DefinitionArc targ = curLink.Children.Where(p => p is DefinitionArc).Select(p => p as DefinitionArc).Where(p =>
+                            DefinitionArc targ = curLink.Children.OfType<DefinitionArc>().Where(p =>
                                 p.arcrole == "http://xbrl.org/int/dim/arcrole/hypercube-dimension" && p.to == loc.label && !string.IsNullOrEmpty(p.targetRole)).FirstOrDefault();
                             if (targ != null)
                             {

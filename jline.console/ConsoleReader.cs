@@ -124,7 +124,7 @@ namespace jline.console
                     // Only a missing field is absorbed, leaving that slot at 0. Any other failure
                     // is rethrown unchanged with the rethrow statement, which keeps its original
                     // stack.
-                    if ((object)missing == null) throw;
+                    if (missing == null) throw;
                 }
             }
         }

@@ -31,16 +31,13 @@ namespace XPath2ExpressionNet.Utilities
 
         internal SelectorExpressionChecker()
         {
-            string patternCheck = string.Empty;
-            string patternReplacement = string.Empty;
-            Tuple<Regex, string> patternData = null;
             for (int j = 0; j < charOperators.Length; j++)
             {
                 //Format the pattern.
-                patternCheck = string.Format(PATTERN_COMPARISON_TEMPLATE, charOperators[j]);
+                string patternCheck = string.Format(PATTERN_COMPARISON_TEMPLATE, charOperators[j]);
                 //Format the replacement.
-                patternReplacement = string.Format(PATTERN_REPLACEMENT_TEMPLATE, operators[j]);
-                patternData = new Tuple<Regex, string>(new Regex(patternCheck, RegexOptions.Compiled), patternReplacement);
+                string patternReplacement = string.Format(PATTERN_REPLACEMENT_TEMPLATE, operators[j]);
+                Tuple<Regex, string> patternData = new Tuple<Regex, string>(new Regex(patternCheck, RegexOptions.Compiled), patternReplacement);
                 _patternCols.Add(charOperators[j], patternData); 
             }
         }
@@ -53,10 +50,9 @@ namespace XPath2ExpressionNet.Utilities
         {
             string e = expression;
 
-            Tuple<Regex, string> pattern = null;
             foreach (var key in _patternCols.Keys)
             {
-                pattern = _patternCols[key];
+                Tuple<Regex, string> pattern = _patternCols[key];
                 if(pattern.Item1.IsMatch(expression))
                 {
                     e = pattern.Item1.Replace(e, pattern.Item2);

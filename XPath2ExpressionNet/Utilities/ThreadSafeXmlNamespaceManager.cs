@@ -103,13 +103,9 @@ namespace XPath2ExpressionNet.Utilities
             lock (_lock)
             {
                 string uri = null;
-                string unused;
                 if (prefix != null)
                 {
-                    if (prefixToNamespaces.TryGetValue(prefix, out unused))
-                    {
-                        uri = unused;
-                    }
+                    prefixToNamespaces.TryGetValue(prefix, out uri);
                 }
 
                 // Falls back to the base manager when the prefix is not in the map, including a

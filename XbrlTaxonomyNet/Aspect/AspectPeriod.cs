@@ -62,7 +62,7 @@ namespace XbrlTaxonomyNet.Aspect
             {
                 if (_ins != null)
                 {
-                    return new List<string>() { _ins.Value }; ;
+                    return new List<string>() { _ins.Value };
                 }
                 else if (_dur != null)
                 {

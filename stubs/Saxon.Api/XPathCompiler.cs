@@ -35,6 +35,8 @@ namespace Saxon.Api
                     }
                     return Undefined.Value;
                 }, false);
+            // The engine fills its character table at its first compile without holding readers back: compile once here, before any thread can.
+            XPath2Expression.Compile("1");
         }
 
         private readonly Processor processor;

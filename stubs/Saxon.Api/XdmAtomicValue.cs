@@ -1,6 +1,7 @@
 // Stand-in for Saxon's .NET API (Saxon.Api): hands on to the XPath2 package (Wmhelp.XPath2).
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.XPath;
 using Wmhelp.XPath2;
@@ -74,6 +75,8 @@ namespace Saxon.Api
             namespaces.AddNamespace("t", type.Uri);
             var vars = new Dictionary<XmlQualifiedName, object>();
             vars.Add(new XmlQualifiedName("v"), lexicalForm);
+            // The engine's first compile must be XPathCompiler's own (see its static constructor).
+            RuntimeHelpers.RunClassConstructor(typeof(XPathCompiler).TypeHandle);
             try
             {
                 typed = XPath2Expression.Compile("t:" + type.LocalName + "($v)", namespaces).Evaluate(null, vars);
